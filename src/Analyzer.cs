@@ -338,9 +338,7 @@ namespace DDRAnalyzer
             string line = null;
             while ((line = reader.ReadLine()) != null)
             {
-                // Reads line[1] unguarded, so an empty line or a one-character line throws
-                // IndexOutOfRange before the length filter runs.
-                if (line[0] == '/' && line[1] == '/')
+                if (line.StartsWith("//"))
                 {
                     continue;
                 }
@@ -400,10 +398,7 @@ namespace DDRAnalyzer
                 {
                     string actualbpm = split[4].Substring(bracket1 + 1, bracket2 - bracket1 - 1);
                     song.actualBpm = ParseBPM(actualbpm);
-                    // This keeps the closing bracket and drops the last character of the cell. For
-                    // "150(75-300)" the remainder is "150)" minus its last character, which is
-                    // "150".
-                    split[4] = split[4].Substring(0, bracket1) + split[4].Substring(bracket2, split[4].Length - bracket2 - 1);
+                    split[4] = split[4].Substring(0, bracket1) + split[4].Substring(bracket2 + 1);
                 }
                 else
                     song.actualBpm.min = song.actualBpm.max = -1;
@@ -471,7 +466,7 @@ namespace DDRAnalyzer
             string line = null;
             while ((line = reader.ReadLine()) != null)
             {
-                if (line[0] == '/' && line[1] == '/')
+                if (line.StartsWith("//"))
                 {
                     continue;
                 }
@@ -918,6 +913,9 @@ namespace DDRAnalyzer
                             {
                                 count++;
                                 sumWeightedNotes += music.GetWeightedNotes();
+                                // Despite its name, this adds the midpoint of the displayed BPM
+                                // range, not the actual BPM, over the same charts as count.
+                                sumActualBpmMin += (song.bpm.min + song.bpm.max) / 2;
                                 if (maxNormalNotes < music.notes.normal)
                                 {
                                     maxNormalNotes = music.notes.normal;
@@ -930,11 +928,6 @@ namespace DDRAnalyzer
                                 }
                             }
 
-                            // Despite its name, this adds the midpoint of the displayed BPM range,
-                            // not the actual BPM. It is added for every chart at this level, but
-                            // divided by count, which only counts charts with notes. The average
-                            // can therefore rise when some charts lack note data.
-                            sumActualBpmMin += (song.bpm.min + song.bpm.max) / 2;
                             if (maxBpm < song.bpm.max)
                             {
                                 maxBpm = song.bpm.max;

@@ -84,6 +84,7 @@ namespace DDRAnalyzer.Tests
             Get<CheckBox>("checkBox2").Checked = false;
             string text = Click("button1");
             Assert.Contains("|CENTER:0|CENTER:1|CENTER:1|CENTER:0|", text);
+            Assert.Contains("|CENTER:&tooltip(180){夜明けの鐘(踊)}|CENTER:&tooltip(300){Tidal Force(激)}|CENTER:180|", text);
             Assert.Contains("[[Tidal Force(激)]]\r\n[[夜明けの鐘(踊)]]\r\n", text);
 
             Get<CheckBox>("checkBox1").Checked = true;
