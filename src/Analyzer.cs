@@ -385,11 +385,10 @@ namespace DDRAnalyzer
 
                 if (split[4].Contains("&br"))
                 {
-                    // The presence test looks for "&br" while the removal looks for "&br;". A cell
-                    // holding "&br" without the semicolon gives an index of -1 here and Substring
-                    // throws.
-                    int index = split[4].IndexOf("&br;");
-                    split[4] = split[4].Substring(0, index) + split[4].Substring(index + 4, split[4].Length - index - 4);
+                    // The break is written either as "&br;" or as "&br()".
+                    string br = split[4].Contains("&br;") ? "&br;" : "&br()";
+                    int index = split[4].IndexOf(br);
+                    split[4] = split[4].Substring(0, index) + split[4].Substring(index + br.Length, split[4].Length - index - br.Length);
                 }
 
                 int bracket1 = split[4].IndexOf('(');
@@ -835,6 +834,9 @@ namespace DDRAnalyzer
                 string s = fileName.Replace(':', '：');
                 s = s.Replace('"', '”');
                 s = s.Replace('?', '？');
+                // Nothing left to replace: retrying the same name would recurse without end.
+                if (s == fileName)
+                    throw;
                 WriteTextFile(s, level, page);
             }
         }
@@ -1028,7 +1030,7 @@ namespace DDRAnalyzer
             string text = "";
             text = text + "|" + GetVersionString(song.version) + "|";
 
-            text = text + "[[" + song.name + music.GetDifficultyString() + "]]|";
+            text = text + "[[" + song.name.Replace('/', ' ') + music.GetDifficultyString() + "]]|";
 
             if (song.bpm.min == song.bpm.max)
             {
@@ -1116,7 +1118,7 @@ namespace DDRAnalyzer
                     else if (song.musics[i].level < 7)
                         str = str + "CENTER:" + song.musics[i].level.ToString() + "|";
                     else
-                        str = str + "CENTER:" + "[[" + song.musics[i].level.ToString() + ">" + song.name + song.musics[i].GetDifficultyString() + "]]|";
+                        str = str + "CENTER:" + "[[" + song.musics[i].level.ToString() + ">" + song.name.Replace('/', ' ') + song.musics[i].GetDifficultyString() + "]]|";
                 }
                 str += "\r\n";
                 text += str;

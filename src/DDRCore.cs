@@ -33,8 +33,8 @@ namespace DDRAnalyzer {
          * 配点合計が一番高いものを探せるようにするために使う
          */
         public int GetWeightedNotes() {
-            // Only normal notes count toward the weight. Freeze and shock arrows do not add to it.
-            return notes.normal;
+            // Freeze and shock arrows carry points as well as normal notes.
+            return notes.normal + notes.freeze + notes.shock;
         }
     }
 

@@ -84,6 +84,7 @@ namespace DDRAnalyzer.Tests
             Get<CheckBox>("checkBox2").Checked = false;
             string text = Click("button1");
             Assert.Contains("|CENTER:0|CENTER:1|CENTER:1|CENTER:0|", text);
+            Assert.Contains("|CENTER:&tooltip(250){夜明けの鐘(踊)}|CENTER:260|", text);
             Assert.Contains("|CENTER:&tooltip(180){夜明けの鐘(踊)}|CENTER:&tooltip(300){Tidal Force(激)}|CENTER:180|", text);
             Assert.Contains("[[Tidal Force(激)]]\r\n[[夜明けの鐘(踊)]]\r\n", text);
 
@@ -105,6 +106,11 @@ namespace DDRAnalyzer.Tests
             Click("button2");
             string page = File.ReadAllText(Path.Combine("14", "Morning Star(激).txt"));
             Assert.StartsWith("|TITLE|ARTIST|BPM|NOTES / FRE|ETC|\r\n|Morning Star|RevenG|150&br()(75-300)|320 / 12 (40)||", page);
+
+            File.WriteAllText("15", "");
+            form.numericUpDown1.Value = 15;
+            Assert.Throws<IOException>(() => Click("button2"));
+            File.Delete("15");
         }
 
         [Fact]
