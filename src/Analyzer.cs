@@ -51,13 +51,13 @@ namespace DDRAnalyzer
             ParseTextFiles(allList, spMode);
         }
 
-        public static void Show(TextBox textBox, bool detail, Form1 form, bool allx2)
+        public static void Show(TextBox textBox, bool detail, Form1 form, bool allX3)
         {
             IComparer comparer = new SongNameComparer();
             Array array = allList.ToArray();
             Array.Sort(array, comparer);
 
-            textBox.Text = GetTable(array, detail, form, allx2);
+            textBox.Text = GetTable(array, detail, form, allX3);
         }
 
         public static void ShowVersion(TextBox textBox, Form1 form, Version min, Version max)
@@ -264,10 +264,10 @@ namespace DDRAnalyzer
             }
             reader.Close();
 
-            foreach (string line2 in distinctlist)
+            foreach (string name in distinctlist)
             {
                 Song song = new Song();
-                song.name = line2;
+                song.name = name;
                 list.Add(song);
             }
         }
@@ -372,7 +372,7 @@ namespace DDRAnalyzer
                 bool add = false;
                 if (song == null)
                 {
-                    Debug.WriteLine("No song name in songlist.txt " + songName);
+                    Debug.WriteLine("No song name in songname.txt " + songName);
                     song = new Song();
                     song.name = songName;
                     add = true;
@@ -861,7 +861,7 @@ namespace DDRAnalyzer
                 int sumWeightedNotes = 0;
 
                 int sumWeightedNotesAll = 0;
-                int sumActualBpmMin = 0;
+                int sumBpmMid = 0;
                 int basic = 0, difficult = 0, expert = 0, challenge = 0;
                 int countAll = 0;
 
@@ -915,9 +915,9 @@ namespace DDRAnalyzer
                             {
                                 count++;
                                 sumWeightedNotes += music.GetWeightedNotes();
-                                // Despite its name, this adds the midpoint of the displayed BPM
-                                // range, not the actual BPM, over the same charts as count.
-                                sumActualBpmMin += (song.bpm.min + song.bpm.max) / 2;
+                                // Adds the midpoint of the displayed BPM range, not the actual
+                                // BPM, over the same charts as count.
+                                sumBpmMid += (song.bpm.min + song.bpm.max) / 2;
                                 if (maxNormalNotes < music.notes.normal)
                                 {
                                     maxNormalNotes = music.notes.normal;
@@ -947,7 +947,7 @@ namespace DDRAnalyzer
                 // Integer division truncates, so a sum of 1000 over 3 charts gives 333. With count
                 // 0 the average is 0, and the min and max cells print Int32 sentinels.
                 int notesAvg = count != 0 ? sumWeightedNotes / count : 0;
-                int actualBpmMinAvg = count != 0 ? sumActualBpmMin / count : 0;
+                int bpmMidAvg = count != 0 ? sumBpmMid / count : 0;
                 int wnAvgAll = countAll != 0 ? sumWeightedNotesAll / countAll : 0;
                 if (allX3)
                 {
@@ -962,7 +962,7 @@ namespace DDRAnalyzer
                                    + expert + "|CENTER:"
                                    + challenge + "|CENTER:&tooltip(" + minNormalNotes + "){" + minName + "}|CENTER:&tooltip(" + maxNormalNotes
                                    + "){" + maxName + "}|CENTER:" + notesAvg + "|";
-                    text += "CENTER:&tooltip(" + minBpm + "){" + minBpmName + "}|CENTER:&tooltip(" + maxBpm + "){" + maxBpmName + "}|CENTER:" + actualBpmMinAvg + "|\r\n\r\n";
+                    text += "CENTER:&tooltip(" + minBpm + "){" + minBpmName + "}|CENTER:&tooltip(" + maxBpm + "){" + maxBpmName + "}|CENTER:" + bpmMidAvg + "|\r\n\r\n";
                 }
 
                 if (detail)
@@ -1138,13 +1138,13 @@ namespace DDRAnalyzer
                 str = str + "|" + GetVersionString(music.song.version) + "|";
                 bool inserted = false;
                 string s = music.song.name.Replace('/', ' ');
-                string insrt = insertBR(s, 30, out inserted);
+                string label = insertBR(s, 30, out inserted);
                 // Levels of 7 and up become links whose target is the name without line breaks,
                 // while the label may contain &br().
                 if (music.level < 7)
-                    str = str + insrt + music.GetDifficultyString() + "|";
+                    str = str + label + music.GetDifficultyString() + "|";
                 else
-                    str = str + "[[" + insrt + music.GetDifficultyString() + ">" + s + music.GetDifficultyString() + "]]|";
+                    str = str + "[[" + label + music.GetDifficultyString() + ">" + s + music.GetDifficultyString() + "]]|";
 
                 if (music.song.bpm.min == music.song.bpm.max)
                 {
