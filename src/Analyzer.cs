@@ -172,21 +172,17 @@ namespace DDRAnalyzer
 
         public static void ShowPages(Form1 form)
         {
-            ArrayList array = allList;
             // Writes one page per chart at the selected level into a folder named after that
             // level. Deleted songs are included and marked in the last column.
             int level = (int)form.numericUpDown1.Value;
 
-            foreach (Song song in array)
+            foreach (Song song in allList)
             {
                 foreach (Music music in song.musics)
                 {
                     if (music.level == level)
                     {
-                        string page;
-
-                        page = "";
-                        page = "|TITLE|ARTIST|BPM|NOTES / FRE|ETC|\r\n";
+                        string page = "|TITLE|ARTIST|BPM|NOTES / FRE|ETC|\r\n";
                         // '/' is replaced so the title can be used as a file name. GetTable builds
                         // its page links the same way.
                         page = page + "|" + song.name.Replace('/', ' ') + "|";
@@ -201,7 +197,7 @@ namespace DDRAnalyzer
                         }
                         if (!song.isActualBpmSame())
                         {
-                            page = page + "&br()(" + song.actualBpm.min.ToString() + "-" + song.actualBpm.max.ToString("") + ")";
+                            page = page + "&br()(" + song.actualBpm.min.ToString() + "-" + song.actualBpm.max.ToString() + ")";
                         }
                         page += "|";
                         if (music.notes.shock != 0)
@@ -277,7 +273,6 @@ namespace DDRAnalyzer
             StreamReader reader = new StreamReader(fileName, Encoding.Unicode);
             string line = null;
             string songName = null;
-            ArrayList distinctlist = new ArrayList();
             while ((line = reader.ReadLine()) != null)
             {
                 // Blocks are separated by blank lines. The first line of a block is the song name,
@@ -307,7 +302,6 @@ namespace DDRAnalyzer
         {
             StreamReader reader = new StreamReader(fileName, Encoding.Unicode);
             string line = null;
-            ArrayList distinctlist = new ArrayList();
             while ((line = reader.ReadLine()) != null)
             {
                 string[] split = line.Split('|');
@@ -773,9 +767,8 @@ namespace DDRAnalyzer
         {
             // Exact names and aliases win first. The fuzzy search below runs only when neither
             // matches.
-            foreach (object o in list)
+            foreach (Song song in list)
             {
-                Song song = (Song)o;
                 if (songName == song.name)
                     return song;
                 if (song.nameAlias != null)
@@ -790,9 +783,8 @@ namespace DDRAnalyzer
 
             int distance = Int32.MaxValue;
             Song songReturn = null;
-            foreach (object o in list)
+            foreach (Song song in list)
             {
-                Song song = (Song)o;
                 // The comparison ignores case and is against the primary name only, not aliases.
                 // On a tie in distance the earlier song in the list wins.
                 int d = Distance.LD(songName.ToUpper(), song.name.ToUpper());
@@ -1013,8 +1005,7 @@ namespace DDRAnalyzer
                         {
                             if (music.level == level)
                             {
-                                string str = "";
-                                str = "[[" + song.name.Replace('/', ' ') + music.GetDifficultyString() + "]]";
+                                string str = "[[" + song.name.Replace('/', ' ') + music.GetDifficultyString() + "]]";
                                 str += "\r\n";
                                 text += str;
                             }
@@ -1027,8 +1018,7 @@ namespace DDRAnalyzer
 
         private static void GetTableLinePC(ref string str, Song song, Music music)
         {
-            string text = "";
-            text = text + "|" + GetVersionString(song.version) + "|";
+            string text = "|" + GetVersionString(song.version) + "|";
 
             text = text + "[[" + song.name.Replace('/', ' ') + music.GetDifficultyString() + "]]|";
 
@@ -1042,7 +1032,7 @@ namespace DDRAnalyzer
             }
             if (!song.isActualBpmSame())
             {
-                text = text + "&br()(" + song.actualBpm.min.ToString() + "-" + song.actualBpm.max.ToString("") + ")";
+                text = text + "&br()(" + song.actualBpm.min.ToString() + "-" + song.actualBpm.max.ToString() + ")";
             }
             text += "|";
             text = text + music.notes.normal.ToString() + " / " +
@@ -1086,8 +1076,7 @@ namespace DDRAnalyzer
                 if (conf.property != "" && !song.propertyContains(conf.property))
                     continue;
 
-                string str = "";
-                str = str + "|" + GetVersionString(song.version) + "|";
+                string str = "|" + GetVersionString(song.version) + "|";
                 str = str + insertBR(song.name.Replace('/', ' '), 30) + "|";
                 if (getArtistInfo(song.artist) != null)
                     str = str + "&tooltip(" + insertBR(song.artist, 20) + "){" + getArtistInfo(song.artist) + "}|";
@@ -1134,11 +1123,9 @@ namespace DDRAnalyzer
                 if (music.song.delete)
                     continue;
 
-                string str = "";
-                str = str + "|" + GetVersionString(music.song.version) + "|";
-                bool inserted = false;
+                string str = "|" + GetVersionString(music.song.version) + "|";
                 string s = music.song.name.Replace('/', ' ');
-                string label = insertBR(s, 30, out inserted);
+                string label = insertBR(s, 30);
                 // Levels of 7 and up become links whose target is the name without line breaks,
                 // while the label may contain &br().
                 if (music.level < 7)
