@@ -153,7 +153,7 @@ namespace DDRAnalyzer
             }
 
             foreach (Song song in allList)
-                for (int i = 0; i < 4; i++)
+                for (int i = 0; i < Song.MAX_MUSICS; i++)
                 {
                     Music music = song.musics[i];
                     // Level 0 marks a missing chart. Charts with 0 notes still pass in band 2.
@@ -1098,7 +1098,7 @@ namespace DDRAnalyzer
                 }
 
                 str += " |";
-                for (int i = 0; i < 4; i++)
+                for (int i = 0; i < Song.MAX_MUSICS; i++)
                 {
                     // Level 0 means no chart. Levels of 7 and up link to the chart page named
                     // title plus difficulty. Lower levels print as plain numbers.
